@@ -1,0 +1,10 @@
+namespace Melrotix.Carbonscape.Helper
+{
+    /// <summary>
+    /// Has no members besides an empty constructor.
+    /// </summary>
+    internal class CastHelper
+    {
+        public CastHelper() { }
+    }
+}
