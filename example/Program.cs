@@ -1,11 +1,13 @@
 // The host's part of Grasshopper, for trying the plug-in without Rhino: loads the plug-in,
-// places and wires components from a definition file, solves and prints.
+// places and wires components from definition files, solves and prints; --updates prints the server's live updates.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using Grasshopper.Kernel;
+using JalleZa.Api;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Rhino.Geometry;
 
@@ -21,8 +23,36 @@ namespace Example
                 Host.PrintPlugin(plugin, Console.Out);
                 return 0;
             }
-            var placed = Host.Run(plugin, JObject.Parse(File.ReadAllText(args[0])));
-            Host.PrintResults(placed, Console.Out);
+            if (args[0] == "--updates")
+                return Updates.Print(args[1], args[2], args.Skip(3).Select(int.Parse), Console.In, Console.Out);
+            // Each definition in a new document, in one process: the sign-in carries over, as in one Rhino session.
+            foreach (var file in args)
+            {
+                if (args.Length > 1)
+                    Console.WriteLine($"== {file}");
+                var placed = Host.Run(plugin, JObject.Parse(File.ReadAllText(file)));
+                Host.PrintResults(placed, Console.Out);
+            }
+            return 0;
+        }
+    }
+
+    /// <summary>The API library's live updates: prints what the server's hub sends until the input ends.</summary>
+    public static class Updates
+    {
+        public static int Print(string server, string apiKey, IEnumerable<int> projects, TextReader input, TextWriter output)
+        {
+            using (var client = new RealTimeClient(server, null, new Dictionary<string, string> { ["X-Api-Key"] = apiKey }))
+            {
+                if (projects.Any())
+                    client.SetActiveProjects(projects);
+                client.AllEvents += m => output.WriteLine($"{m.Event} project {m.ProjectId}: {JsonConvert.SerializeObject(m)}");
+                client.AllFailedMessages += m => output.WriteLine($"Failed type {m.Type} project {m.Project}: {m.Message} ({m.Exception.Message})");
+                client.Connect();
+                output.WriteLine("Connected");
+                while (input.ReadLine() != null) { }
+                client.Disconnect();
+            }
             return 0;
         }
     }
