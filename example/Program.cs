@@ -17,14 +17,14 @@ namespace Example
     {
         public static int Main(string[] args)
         {
+            if (args.Length > 0 && args[0] == "--updates")
+                return Updates.Print(args[1], args[2], args.Skip(3).Select(int.Parse).ToList(), Console.In, Console.Out);
             var plugin = Host.LoadPlugin();
             if (args.Length == 0)
             {
                 Host.PrintPlugin(plugin, Console.Out);
                 return 0;
             }
-            if (args[0] == "--updates")
-                return Updates.Print(args[1], args[2], args.Skip(3).Select(int.Parse), Console.In, Console.Out);
             // Each definition in a new document, in one process: the sign-in carries over, as in one Rhino session.
             foreach (var file in args)
             {
@@ -40,11 +40,11 @@ namespace Example
     /// <summary>The API library's live updates: prints what the server's hub sends until the input ends.</summary>
     public static class Updates
     {
-        public static int Print(string server, string apiKey, IEnumerable<int> projects, TextReader input, TextWriter output)
+        public static int Print(string server, string apiKey, IList<int> projects, TextReader input, TextWriter output)
         {
             using (var client = new RealTimeClient(server, null, new Dictionary<string, string> { ["X-Api-Key"] = apiKey }))
             {
-                if (projects.Any())
+                if (projects.Count > 0)
                     client.SetActiveProjects(projects);
                 client.AllEvents += m => output.WriteLine($"{m.Event} project {m.ProjectId}: {JsonConvert.SerializeObject(m)}");
                 client.AllFailedMessages += m => output.WriteLine($"Failed type {m.Type} project {m.Project}: {m.Message} ({m.Exception.Message})");
