@@ -255,9 +255,10 @@ namespace Grasshopper.Kernel
 
         // Solves the component from its inputs' current data: SolveInstance runs once per item of the
         // longest item-access input (shorter ones repeat their last item, list inputs get the whole
-        // list); an empty required input skips it with a warning.
+        // list); an empty required input skips it with a warning. What is downstream is expired first.
         internal void ComputeData()
         {
+            ExpireDownstream(new HashSet<GH_Component>());
             expired = false;
             ClearRuntimeMessages();
             foreach (var output in Params.Output)

@@ -49,7 +49,8 @@ namespace Grasshopper.Kernel
             return true;
         }
 
-        // Solves every expired component, each after the components wired into it. One solution
+        // Solves every expired component, each after the components wired into it (which brings what
+        // is downstream of a re-solved component up to date in the same solution). One solution
         // runs at a time; one asked for from inside a solution is scheduled instead.
         public void NewSolution(bool expireAllObjects)
         {
@@ -87,14 +88,15 @@ namespace Grasshopper.Kernel
 
         internal static void Solve(GH_Component component, HashSet<GH_Component> done)
         {
-            if (!component.Expired || !done.Add(component))
+            if (!done.Add(component))
                 return;
             foreach (var upstream in component.Params.Input.SelectMany(p => p.Sources).Select(s => s.Owner))
             {
                 if (upstream != null)
                     Solve(upstream, done);
             }
-            component.ComputeData();
+            if (component.Expired)
+                component.ComputeData();
         }
 
         // A solution of what is expired after delay milliseconds (one pending at a time).
