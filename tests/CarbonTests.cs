@@ -19,17 +19,17 @@ namespace Carbonscape.Tests
         };
 
         // Geometry: a 10 x 20 x 30 box (area 2200, volume 6000) and an open 3-4-5 line (length 5);
-        // each measure skips, with a warning, what it cannot measure.
+        // each measure skips, with a warning, what it cannot measure; auto with another unit gives 1.
         [Theory]
         [InlineData(0, "m", 1, 5)]
         [InlineData(0, "m2", 1, 2200)]
         [InlineData(0, "m3", 1, 6000)]
         [InlineData(0, "default", 1, 1)]
-        [InlineData(0, "kg", 1, 0)]
+        [InlineData(0, "kg", 1, 1)]
         [InlineData(1, "m3", 1, 5)]
         [InlineData(2, "m3", 1, 2200)]
         [InlineData(3, "m", 2, 12000)]
-        [InlineData(4, "m", 3, 9)] // manual: the multiplier, multiplied once more (documented)
+        [InlineData(4, "m", 3, 3)]
         public void QuantityByGeometryMeasuresByType(int type, string unit, double multiplier, double expected)
         {
             var c = TestHost.Run($@"{{components:[{{id:'q', type:'Quantity by geometry', inputs:{{Type:{type}, Multiplier:{multiplier},
@@ -66,26 +66,28 @@ namespace Carbonscape.Tests
         {
             var c = TestHost.Run(@"{components:[
                 {id:'q', type:'Quantity by geometry', inputs:{Type:4, Multiplier:2, Geometry:{box:[0,0,0,1,1,1]}}},
-                {id:'d', type:'Deconstruct carbon quantity', inputs:{'Carbon Quantity':{from:'q.Carbon Quantity'}}}]}");
+                {id:'d', type:'Deconstruct carbon quantity', inputs:{'Carbon Quantity':{from:'q.Carbon Quantity'}}},
+                {id:'v', type:'Deconstruct Carbon Value', inputs:{'Carbon Value':{from:'q.Carbon Quantity'}}}]}");
             c["q"].Set("Component", Concrete());
             var d = c["d"];
             Assert.Equal("Concrete", d.Values<JalleZa.Api.Component>("Component").Single().Name);
-            Assert.Equal(new[] { 4.0 }, d.Values<double>("Quantity"));
+            Assert.Equal(new[] { 2.0 }, d.Values<double>("Quantity"));
             var value = d.Values<CarbonValue>("Carbon value").Single();
-            Assert.Equal("40 - 80", value.ARangeValue.ToString());
-            Assert.Equal("4 - 8", value.BRangeValue.ToString());
+            Assert.Equal("20 - 40", value.ARangeValue.ToString());
+            Assert.Equal("2 - 4", value.BRangeValue.ToString());
+            Assert.Equal("20 To 40", c["v"].Out1("A"));
             Assert.Equal(1, d.Values<Brep>("Geometry").Single().GetVolume(), 6);
         }
 
-        // Three quantities of Concrete (A 10..20): 1 x Skin::Roofs, 2 x Skin::Roofs::Green, 3 x Services.
+        // Four quantities of Concrete (A 10..20): 1 x Skin::Roofs, 2 x Skin::Roofs::Green, 3 x Services, 4 x no layer.
         [Theory]
-        [InlineData(null, "Skin::Roofs|Skin::Roofs::Green|Services", "10 - 20|20 - 40|30 - 60")]
-        [InlineData(0, "Total", "60 - 120")]
-        [InlineData(1, "Skin::Roofs|Services", "30 - 60|30 - 60")]
+        [InlineData(null, "Skin::Roofs|Skin::Roofs::Green|Services|", "10 - 20|20 - 40|30 - 60|40 - 80")]
+        [InlineData(0, "Total", "100 - 200")]
+        [InlineData(1, "Skin|Services|", "30 - 60|30 - 60|40 - 80")]
         public void SumGroupsByLayerAtALevel(int? level, string layers, string sums)
         {
             var c = TestHost.Run($@"{{components:[
-                {{id:'q', type:'Construct quantity', inputs:{{Quantity:['1','2','3'], ShearingLayer:['Skin::Roofs','Skin::Roofs::Green','Services']}}}},
+                {{id:'q', type:'Construct quantity', inputs:{{Quantity:['1','2','3','4'], ShearingLayer:['Skin::Roofs','Skin::Roofs::Green','Services',null]}}}},
                 {{id:'s', type:'Carbon Quantity Sum', inputs:{{Component:{{from:'q.Carbon Quantity'}}{(level == null ? "" : $", Level:{level}")}}}}}]}}");
             c["q"].Set("Component", Concrete());
             Assert.Equal(layers, string.Join("|", c["s"].Out("ShearingLayer")));

@@ -26,9 +26,9 @@ namespace Carbonscape.Tests
         private ApiClient Api => new ApiClientFactory().CreateApiClient(_server.Url, ServerFixture.ApiKey);
 
         [Theory]
-        [InlineData("", true, false, "Generic materials library (ID: 1)")]
-        [InlineData("Old", false, true, "Old School Renovation (ID: 3)")]
-        [InlineData("harbour", false, false, null)]
+        [InlineData("", true, true, "Generic materials library (ID: 1)")]
+        [InlineData("Old", false, false, "Old School Renovation (ID: 3)")]
+        [InlineData("harbour", false, true, null)]
         public void OnlineProjectsFilterByNameLibraryAndActive(string name, bool library, bool active, string expected)
         {
             var c = SignedIn($"{{id:'projects', type:'OnlineProjectsComponent', inputs:{{Name:'{name}', Library:{library.ToString().ToLower()}, Active:{active.ToString().ToLower()}}}}}");
@@ -92,12 +92,11 @@ namespace Carbonscape.Tests
             var c = SignedIn(@"
                 {id:'disabled', type:'SendCalculationComponent', inputs:{Enable:false, Project:2}},
                 {id:'unequal', type:'SendCalculationComponent', inputs:{Enable:true, Project:2, Keys:['a.b', 'c.d'], Values:['1']}},
-                {id:'values', type:'DeconstructCalculation', inputs:{Calculation:{from:'unequal.Calculation'}}},
                 {id:'refused', type:'SendCalculationComponent', inputs:{Enable:true, Calculation:9999}}");
             Assert.Empty(c["disabled"].Out("Calculation"));
             Assert.Empty(c["disabled"].Messages());
             Assert.Equal(new[] { "Error: Keys and values were not the same size" }, c["unequal"].Messages());
-            Assert.Equal(new[] { "a.b" }, c["values"].Out("K"));
+            Assert.Empty(c["unequal"].Out("Calculation"));
             Assert.Empty(c["refused"].Out("Calculation"));
             Assert.Contains(c["refused"].Messages(), m => m.StartsWith("Error: Failed to update result:") && m.Contains("9999"));
         }

@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Melrotix.Carbonscape;
 using Xunit;
 
@@ -47,6 +49,38 @@ namespace Carbonscape.Tests
             document.WaitUntilIdle();
             Assert.Equal("Cancelled", signIn.Message);
             Assert.False(AuthConfig.Config.IsAuthenticated);
+        }
+
+        [Fact]
+        public void LogoutWhileSigningInCancelsTheLogin()
+        {
+            var c = TestHost.Run($"{{components:[{{id:'signin', type:'CarbonScapeSignInComponent', inputs:{{Login:false, Server:'{_server.Url}'}}}}]}}");
+            var signIn = c["signin"];
+            var document = signIn.OnPingDocument();
+            signIn.Params.Input[0].SetPersistentData(true);
+            document.NewSolution(false);
+            signIn.Params.Input[1].SetPersistentData(true);
+            document.NewSolution(false);
+            document.WaitUntilIdle();
+            Assert.Equal("Cancelled", signIn.Message);
+            Assert.False(AuthConfig.Config.IsAuthenticated);
+        }
+
+        [Fact]
+        public void ALoginThatFailsIsShown()
+        {
+            var taken = new TcpListener(IPAddress.Loopback, 7890);
+            taken.Start();
+            try
+            {
+                var c = TestHost.Run($"{{components:[{{id:'signin', type:'CarbonScapeSignInComponent', inputs:{{Login:true, Server:'{_server.Url}'}}}}]}}");
+                Assert.Equal("Address already in use", c["signin"].Message);
+                Assert.False(AuthConfig.Config.IsAuthenticated);
+            }
+            finally
+            {
+                taken.Stop();
+            }
         }
 
         [Fact]

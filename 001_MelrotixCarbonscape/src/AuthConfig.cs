@@ -77,7 +77,7 @@ namespace Melrotix.Carbonscape
 
         /// <summary>
         /// Blocks the caller until LoginAsync finishes, running it on a new STA thread with its own
-        /// dispatcher loop.
+        /// dispatcher loop; a login that throws rethrows here, wrapped in an AggregateException.
         /// </summary>
         public LoginResult Login(object extraParameters = null)
         {
@@ -92,11 +92,21 @@ namespace Melrotix.Carbonscape
                 // Use the dispatcher to invoke the Login method on this thread
                 dispatcher.InvokeAsync<Task>(async () =>
                 {
-                    var result = await Client.LoginAsync(extraParameters);
-                    tcs.SetResult(result);
-
-                    // Ending the loop lets Dispatcher.Run return so the thread exits.
-                    dispatcher.BeginInvokeShutdown(DispatcherPriority.Normal);
+                    try
+                    {
+                        var result = await Client.LoginAsync(extraParameters);
+                        tcs.SetResult(result);
+                    }
+                    catch (Exception e)
+                    {
+                        // A failed or cancelled login reaches the caller instead of leaving it waiting.
+                        tcs.SetException(e);
+                    }
+                    finally
+                    {
+                        // Ending the loop lets Dispatcher.Run return so the thread exits.
+                        dispatcher.BeginInvokeShutdown(DispatcherPriority.Normal);
+                    }
                 });
                 // Pumps the queued login and returns only after the shutdown above.
                 Dispatcher.Run();

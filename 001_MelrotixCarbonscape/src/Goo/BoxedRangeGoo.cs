@@ -131,15 +131,15 @@ namespace Melrotix.Carbonscape.Goo
                     target = (TQ) (object) rhinoInterval;
                     return true;
                 }
-                // The string and GH_String branches set the target but do not return true, so the
-                // method still reports failure for them.
                 if (typeof(TQ).IsAssignableFrom(typeof(string)))
                 {
                     target = (TQ) (object) Value.ToString();
+                    return true;
                 }
                 if (typeof(TQ).IsAssignableFrom(typeof(GH_String)))
                 {
                     target = (TQ) (object) new GH_String(Value.ToString());
+                    return true;
                 }
 
                 return false;

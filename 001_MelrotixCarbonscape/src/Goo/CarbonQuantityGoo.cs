@@ -24,8 +24,7 @@ namespace Melrotix.Carbonscape.Goo
         }
 
         /// <summary>
-        /// A null value never casts. Both goo-type branches hand out the same Value.CarbonValue
-        /// object.
+        /// A null value never casts. A carbon value goo wraps Value.CarbonValue.
         /// </summary>
         public override bool CastTo<TQ>(ref TQ target)
         {
@@ -39,12 +38,12 @@ namespace Melrotix.Carbonscape.Goo
             }
             if (typeof(TQ).IsAssignableFrom(typeof(CarbonValueGoo)))
             {
-                target = (TQ) (object) Value.CarbonValue;
+                target = (TQ) (object) new CarbonValueGoo { Value = Value.CarbonValue };
                 return true;
             }
             if (typeof(TQ).IsAssignableFrom(typeof(CarbonQuantityGoo)))
             {
-                target = (TQ) (object) Value.CarbonValue;
+                target = (TQ) (object) this;
                 return true;
             }
             return false;

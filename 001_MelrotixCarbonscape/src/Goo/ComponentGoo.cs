@@ -67,7 +67,7 @@ namespace Melrotix.Carbonscape.Goo
 
         public override string ToString()
         {
-            return $"{Value.Name} ({Value.ARangeValue:0.00} kgCO₂ / {Value.ComponentUnit}";
+            return $"{Value.Name} ({Value.ARangeValue:0.00} kgCO₂ / {Value.ComponentUnit})";
         }
     }
 }

@@ -221,7 +221,7 @@ namespace Melrotix.Carbonscape.Components.Carbon
                     if (area == null) continue;
                     // The normal is taken at the middle of the face's parameter domain only, so a
                     // curved face is classed by that one point.
-                    var normal = face.NormalAt(0.5, 0.5);
+                    var normal = face.NormalAt(face.Domain(0).Mid, face.Domain(1).Mid);
 
                     // A Z component past ±0.5 means a tilt within 60 degrees of horizontal;
                     // everything steeper counts as facade.

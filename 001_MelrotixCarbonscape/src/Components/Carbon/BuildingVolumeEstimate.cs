@@ -480,7 +480,7 @@ namespace Melrotix.Carbonscape.Components.Carbon
 					{
 						continue;
 					}
-					var normal = face.NormalAt(0.5, 0.5);
+					var normal = face.NormalAt(face.Domain(0).Mid, face.Domain(1).Mid);
 					// The Z part of the unit normal splits faces at 60 degrees from vertical.
 					// Below -0.5 counts as soffit, above 0.5 as roof, and the rest as facade.
 					if (normal.Z < -0.5)

@@ -61,10 +61,11 @@ namespace Melrotix.Carbonscape.Components.Carbon
         protected override void SolveInstance(IGH_DataAccess da)
         {
             var login = da.Fetch<bool>("Login");
-            // Logout wins over Login: with both inputs true the credentials are cleared and no
-            // login starts.
+            // Logout wins over Login: with both inputs true the credentials are cleared, a login in
+            // flight is cancelled and no login starts.
             if (da.Fetch<bool>("Logout"))
             {
+                _cts?.Cancel();
                 AuthConfig.Config.TokenResult = null;
                 AuthConfig.Config.Client = null;
                 Working = false;
@@ -151,12 +152,12 @@ namespace Melrotix.Carbonscape.Components.Carbon
                     await AuthConfig.Config.Client.PrepareLoginAsync(new
                     {
                         audience = audience
-                    }, ct).ConfigureAwait(false);
+                    }, ct);
 
                     var resultook = await AuthConfig.Config.Client.LoginAsync(extraParameters: new
                     {
                         audience = audience
-                    }, cancellationToken: ct).ConfigureAwait(false);
+                    }, cancellationToken: ct);
 
                     AuthConfig.Config.TokenResult = resultook;
                     if (!resultook.IsError)
@@ -189,12 +190,17 @@ namespace Melrotix.Carbonscape.Components.Carbon
                     this.Message = "Cancelled";
                     Working = false;
                 }
+                catch (Exception e)
+                {
+                    // A network or listener failure (such as the loopback port being taken) is shown.
+                    this.Message = e.Message;
+                }
                 finally
                 {
                     Working = false;
                 }
 
-                // Runs after success, error and cancellation alike, so the document always
+                // Runs after success, error, failure and cancellation alike, so the document always
                 // re-solves once the attempt ends.
                 OnPingDocument().ScheduleSolution(20);
             }));

@@ -88,8 +88,8 @@ namespace Melrotix.Carbonscape.Components.CarbonQuantity
                 Geometry = geometry
             };
             
-            // In auto mode the unit string picks the measure; a unit that matches no case leaves
-            // Quantity unset and raises no warning.
+            // In auto mode the unit string picks the measure; any other unit gives 1 with a
+            // warning.
             switch (type)
             {
                 case 0:
@@ -105,7 +105,7 @@ namespace Melrotix.Carbonscape.Components.CarbonQuantity
                         case "m3":
                             carbonComponent.Quantity = Volume(geometry);
                             break;
-                        case "default":
+                        default:
                             carbonComponent.Quantity = 1;
                             AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Could not auto detect unit for component");
                             break;
@@ -122,9 +122,8 @@ namespace Melrotix.Carbonscape.Components.CarbonQuantity
                     carbonComponent.Quantity = Volume(geometry);
                     break;
                 case 4:
-                    // Manual mode sets Quantity to the multiplier and then line 118 multiplies it
-                    // again, so M = 3 gives 9, not 3.
-                    carbonComponent.Quantity = multi;
+                    // Manual mode: the multiplier below makes the quantity M.
+                    carbonComponent.Quantity = 1;
                     break;
             }
             // Applied after every branch, so a multiplier of 2 on 5 m of curves yields 10.

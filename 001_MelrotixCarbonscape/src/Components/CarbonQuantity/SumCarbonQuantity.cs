@@ -69,14 +69,16 @@ namespace Melrotix.Carbonscape.Components.CarbonQuantity {
             da.SetDataList(1, values);
         }
         /// <summary>
-        /// Level n keeps the first n + 1 "::" segments; level 0 always gives "Total". Example:
-        /// "Skin::Roofs" at level 1 stays "Skin::Roofs", while "Skin" stays "Skin" at any level
+        /// Level n keeps the first n "::" segments; level 0 always gives "Total". Example:
+        /// "Skin::Roofs" at level 1 becomes "Skin", while "Skin" stays "Skin" at any level
         /// from 1 upward. Empty segments are dropped, so "Skin::::Roofs" becomes "Skin::Roofs".
+        /// A quantity without a shearing layer keeps the null key.
         /// </summary>
         public string GetLevel(string shearingLayer, int level) {
             if (level == 0) return "Total";
+            if (shearingLayer == null) return null;
             var fields = shearingLayer.Split(new string[] { "::" }, StringSplitOptions.RemoveEmptyEntries);
-            return string.Join("::", fields.Take(Math.Min(fields.Length, level + 1)));
+            return string.Join("::", fields.Take(Math.Min(fields.Length, level)));
         }
     }
 }

@@ -29,7 +29,7 @@ namespace Melrotix.Carbonscape.Components.Online
         {
             pManager.AddTextParameter("Name", "N", "Filter by name (optional)", GH_ParamAccess.item, "");
             pManager.AddBooleanParameter("Library", "L", "Filter by library (optional)", GH_ParamAccess.item, true);
-            pManager.AddBooleanParameter("Active", "A", "Filter by active (optional)", GH_ParamAccess.item, false);
+            pManager.AddBooleanParameter("Active", "A", "Filter by active (optional)", GH_ParamAccess.item, true);
         }
 
         protected override void RegisterOutputParams(GH_OutputParamManager pManager)
@@ -63,11 +63,11 @@ namespace Melrotix.Carbonscape.Components.Online
 
                 // Name matching is a case-sensitive substring test and an empty name keeps every
                 // project; Library must equal IsLibrary exactly, so false keeps only non-library
-                // projects.
+                // projects, and Active false keeps only archived ones.
                 var projects = projectResponse.Result
                     .Where(p => string.IsNullOrEmpty(name) || p.Name.Contains(name))
                     .Where(p => library == p.IsLibrary)
-                    .Where(p => active == p.IsArchived)
+                    .Where(p => active != p.IsArchived)
                     .ToList(); // We filter on the client side as the API is too limited
 
 

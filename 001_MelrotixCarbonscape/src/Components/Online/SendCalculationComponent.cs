@@ -63,9 +63,11 @@ namespace Melrotix.Carbonscape.Components.Online
                 // but read them; no request is sent until Enable is true.
                 if (!enable) return;
 
-                // This only reports an error and does not return, so the request is still sent
-                // with both ids null.
-                if (calculation == null && project == null) AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Calculation or Project is required");
+                if (calculation == null && project == null)
+                {
+                    AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Calculation or Project is required");
+                    return;
+                }
 
                 // The client is fetched twice, once for this null check and again below.
                 if (AuthConfig.Config.GetApiClient() == null)
@@ -101,9 +103,11 @@ namespace Melrotix.Carbonscape.Components.Online
                 var values = DataAccessHelper.FetchList<string>(da, "Values");
                 
         
-                // Unequal lengths only raise an error; Zip below pairs up to the shorter list and
-                // drops the rest.
-                if (keys.Count != values.Count) AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Keys and values were not the same size");
+                if (keys.Count != values.Count)
+                {
+                    AddRuntimeMessage(GH_RuntimeMessageLevel.Error, "Keys and values were not the same size");
+                    return;
+                }
                 foreach (var pair in keys.Zip(values, (key, value) => new KeyValuePair<string, string>(key, value)))
                 {
                     // Assigning by key lets a later duplicate key win, and a "building.gfa" key
