@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using JalleZa.Api;
 using JalleZa.Api.Messages;
@@ -83,6 +85,31 @@ namespace Carbonscape.Tests
             Assert.True(SpinWait(() => failed != null));
             Assert.Equal((int)EventType.CalculationCreated, failed.Type);
             Assert.Equal("handler failed", failed.Exception.Message);
+        }
+
+        [Fact]
+        public void RealTimeClientReconnectsUntilTheServerIsBackAndStaysDisconnectedWhenAsked()
+        {
+            var port = ServerFixture.FreePort();
+            var server = new ServerFixture(port);
+            using var client = new RealTimeClient(server.Url, null, new Dictionary<string, string> { ["X-Api-Key"] = ServerFixture.ApiKey })
+                { RandomDelayMin = 10, RandomDelayMax = 20 };
+            client.Connect();
+            server.Dispose();
+            Assert.True(SpinWait(() => client.Status != RealTimeClient.ConnectionStatus.Connected));
+            Thread.Sleep(500);
+            server = new ServerFixture(port);
+            try
+            {
+                Assert.True(SpinWait(() => client.Status == RealTimeClient.ConnectionStatus.Connected));
+                client.Disconnect();
+                Thread.Sleep(500);
+                Assert.Equal(RealTimeClient.ConnectionStatus.Disconnected, client.Status);
+            }
+            finally
+            {
+                server.Dispose();
+            }
         }
 
         private static bool SpinWait(Func<bool> condition) => Task.Run(() => { while (!condition()) Task.Delay(10).Wait(); }).Wait(5000);

@@ -39,5 +39,23 @@ namespace Carbonscape.Tests
             Assert.Single(set.Project.Components.Single(c => c.Id == 11).Attachments);
             Assert.Empty(set.Project.Components.Single(c => c.Id == 10).Attachments);
         }
+
+        [Fact]
+        public void NullListsSurviveAJsonRoundTrip()
+        {
+            Assert.Null(ProjectSet.FromJson(new ProjectSet { Project = new Project { Id = 1 } }.ToJson()).Components);
+            Assert.Null(FlowRepository.FromJson(new FlowRepository().ToJson()).Flows);
+        }
+
+        // Children of a sum need not carry every range: a missing one adds nothing.
+        [Fact]
+        public void SetFromRangeSumSkipsMissingRanges()
+        {
+            var calculation = new Calculation();
+            calculation.SetFromRangeSum(new[] { new Component { ARangeValue = new RangeValue(1, 2) }, new Component { ARangeValue = new RangeValue(3, 4), BRangeValue = new RangeValue(5, 6) } });
+            Assert.Equal("4 - 6", calculation.ARangeValue.ToString());
+            Assert.Equal("5 - 6", calculation.BRangeValue.ToString());
+            Assert.Equal("0", calculation.CRangeValue.ToString());
+        }
     }
 }

@@ -14,9 +14,14 @@ namespace Carbonscape.Tests
         public const string ApiKey = "cs-demo-api-key-4b7f2e91";
         private readonly Process _server;
 
-        public ServerFixture()
+        public ServerFixture() : this(FreePort())
         {
-            Url = "http://127.0.0.1:" + FreePort();
+        }
+
+        /// <summary>A server on a given port, so a test can stop it and start it again at the same address.</summary>
+        internal ServerFixture(int port)
+        {
+            Url = "http://127.0.0.1:" + port;
             var bin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'));
             var root = bin.Parent.Parent.Parent.Parent.FullName;
             var dll = Path.Combine(root, "stubs", "CarbonscapeServer", "bin", bin.Parent.Name, "net10.0", "CarbonscapeServer.dll");

@@ -17,7 +17,7 @@ namespace JalleZa.Api
     {
         private ObservableCollection<Flow> _flows;
         
-        [JsonProperty("Flows", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("Flows", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public ObservableCollection<Flow> Flows
         {
             get

@@ -30,7 +30,7 @@ namespace JalleZa.Api
         private ObservableCollection<CollectionItem> _collectionItems;
         private ObservableCollection<Collection> _collections;
         
-        [JsonProperty("Project", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("Project", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public Project Project
         {
             get
@@ -47,7 +47,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("Components", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("Components", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public ObservableCollection<Component> Components
         {
             get
@@ -64,7 +64,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("ComponentRelations", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("ComponentRelations", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public ObservableCollection<ComponentRelation> ComponentRelations
         {
             get
@@ -81,7 +81,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("Calculations", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("Calculations", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public ObservableCollection<Calculation> Calculations
         {
             get
@@ -98,7 +98,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("CalculationGroups", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("CalculationGroups", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public ObservableCollection<CalculationGroup> CalculationGroups
         {
             get
@@ -115,7 +115,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("CalculationGroupComponents", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("CalculationGroupComponents", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public ObservableCollection<CalculationGroupComponent> CalculationGroupComponents
         {
             get
@@ -132,7 +132,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("Projects", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("Projects", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public ObservableCollection<Project> Projects
         {
             get
@@ -149,7 +149,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("Folders", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("Folders", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public ObservableCollection<Folder> Folders
         {
             get
@@ -166,7 +166,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("CalculationAttachments", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("CalculationAttachments", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public ObservableCollection<CalculationAttachment> CalculationAttachments
         {
             get
@@ -183,7 +183,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("ComponentAttachments", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("ComponentAttachments", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public ObservableCollection<ComponentAttachment> ComponentAttachments
         {
             get
@@ -200,7 +200,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("CollectionItems", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("CollectionItems", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public ObservableCollection<CollectionItem> CollectionItems
         {
             get
@@ -217,7 +217,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("Collections", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("Collections", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public ObservableCollection<Collection> Collections
         {
             get

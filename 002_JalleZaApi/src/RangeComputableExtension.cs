@@ -7,7 +7,7 @@ namespace JalleZa.Api
     {
         /// <summary>
         /// Each of the nine ranged fields becomes the sum of the same field across all children, so
-        /// the parent shows their total.
+        /// the parent shows their total; a child without that field adds nothing to it.
         /// </summary>
         public static void SetFromRangeSum<T>(this IRangeComputable rc, ICollection<T> children) where T : IRangeComputable
         {

@@ -240,9 +240,10 @@ namespace JalleZa.Api {
             var result = default(RangeValue);
 
             foreach (var rangeValue in rangeValues)
-                if (result == null)
-                    result = new RangeValue(rangeValue);
-                else result += rangeValue;
+                if (rangeValue != null)
+                    if (result == null)
+                        result = new RangeValue(rangeValue);
+                    else result += rangeValue;
 
             return result ?? new RangeValue();
         }

@@ -14,6 +14,7 @@ namespace JalleZa.Api
     public class RealTimeClient: IDisposable
     {
         private IHubConnectionUpdater _connectionIdUpdater;
+        private volatile bool _stopped;
 
         /// <summary>
         /// Newtonsoft resolves "$id"/"$ref" markers into shared object instances under this
@@ -639,15 +640,27 @@ namespace JalleZa.Api
 
         /// <summary>
         /// After a close, the client waits a random delay before restarting. This spreads the
-        /// reconnect attempts of many clients over time. An exception from StartAsync here escapes
-        /// the handler, and the status stays at Connecting.
+        /// reconnect attempts of many clients over time. A failed restart waits and tries again,
+        /// until one succeeds or the client is disconnected or disposed.
         /// </summary>
         private async Task SocketClient_OnClosedAsync(Exception arg)
         {
             UpdateStatus(ConnectionStatus.Disconnected);
-            await Task.Delay(new Random().Next(RandomDelayMin, RandomDelayMax));
-            UpdateStatus(ConnectionStatus.Connecting);
-            await HubConnection.StartAsync();
+            while (true)
+            {
+                await Task.Delay(new Random().Next(RandomDelayMin, RandomDelayMax));
+                if (_stopped) return;
+                UpdateStatus(ConnectionStatus.Connecting);
+                try
+                {
+                    await HubConnection.StartAsync();
+                    break;
+                }
+                catch (Exception)
+                {
+                    UpdateStatus(ConnectionStatus.Disconnected);
+                }
+            }
             // Called only after StartAsync completes, because the connection id is only forwarded
             // once the state is Connected.
             UpdateConnectionId();
@@ -724,6 +737,7 @@ namespace JalleZa.Api
         /// </summary>
         public async Task ConnectAsync(CancellationToken token = default)
         {
+            _stopped = false;
             UpdateStatus(ConnectionStatus.Connecting);
             await HubConnection.StartAsync(token);
             UpdateConnectionId();
@@ -747,6 +761,7 @@ namespace JalleZa.Api
 
         public Task DisconnectAsync(CancellationToken token = default)
         {
+            _stopped = true;
             return HubConnection.StopAsync(token);
         }
 
@@ -820,6 +835,7 @@ namespace JalleZa.Api
         /// </summary>
         public void Dispose()
         {
+            _stopped = true;
             HubConnection.DisposeAsync().GetAwaiter().GetResult();
         }
 

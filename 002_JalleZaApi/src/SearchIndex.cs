@@ -41,7 +41,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("FolderId", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("FolderId", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public int? FolderId
         {
             get
@@ -75,7 +75,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("Name", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("Name", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public string Name
         {
             get
@@ -92,7 +92,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("Description", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("Description", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public string Description
         {
             get
@@ -109,7 +109,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("ProjectName", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("ProjectName", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public string ProjectName
         {
             get
@@ -126,7 +126,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("Path", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("Path", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public string Path
         {
             get

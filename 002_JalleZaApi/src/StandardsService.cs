@@ -21,7 +21,7 @@ namespace JalleZa.Api
         private DatabaseRepository _databases;
         private OkobaudatRepository _categoryRepository;
         
-        [JsonProperty("Flows", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("Flows", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public FlowRepository Flows
         {
             get
@@ -38,7 +38,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("Units", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("Units", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public UnitRepository Units
         {
             get
@@ -55,7 +55,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("LciaMethods", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("LciaMethods", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public LciaMethodRepository LciaMethods
         {
             get
@@ -72,7 +72,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("Standards", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("Standards", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public StandardRepository Standards
         {
             get
@@ -89,7 +89,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("Databases", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("Databases", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public DatabaseRepository Databases
         {
             get
@@ -106,7 +106,7 @@ namespace JalleZa.Api
             }
         }
         
-        [JsonProperty("CategoryRepository", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Ignore)]
+        [JsonProperty("CategoryRepository", Required=Required.AllowNull, NullValueHandling=NullValueHandling.Include)]
         public OkobaudatRepository CategoryRepository
         {
             get
