@@ -29,134 +29,134 @@ namespace JalleZa.Api
             });
         }
 
-        public event FenbenixCoreEvent<StringMessage>? Undefined;
-        public event FenbenixCoreEvent<VoidMessage>? ProjectCreated;
+        public event Action<StringMessage>? Undefined;
+        public event Action<VoidMessage>? ProjectCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ProjectUpdated;
+        public event Action<IntegerMessage>? ProjectUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ProjectDeleted;
+        public event Action<IntegerMessage>? ProjectDeleted;
 
-        public event FenbenixCoreEvent<IntegerMessage>? FolderCreated;
+        public event Action<IntegerMessage>? FolderCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? FolderDeleted;
+        public event Action<IntegerMessage>? FolderDeleted;
 
-        public event FenbenixCoreEvent<IntegerMessage>? FolderMoved;
+        public event Action<IntegerMessage>? FolderMoved;
 
-        public event FenbenixCoreEvent<IntegerMessage>? FolderUpdated;
+        public event Action<IntegerMessage>? FolderUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationGroupCreated;
+        public event Action<IntegerMessage>? CalculationGroupCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationGroupDeleted;
+        public event Action<IntegerMessage>? CalculationGroupDeleted;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationGroupMoved;
+        public event Action<IntegerMessage>? CalculationGroupMoved;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationGroupUpdated;
+        public event Action<IntegerMessage>? CalculationGroupUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationCreated;
+        public event Action<IntegerMessage>? CalculationCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationDeleted;
+        public event Action<IntegerMessage>? CalculationDeleted;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationUpdated;
+        public event Action<IntegerMessage>? CalculationUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ComponentCreated;
+        public event Action<IntegerMessage>? ComponentCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ComponentDeleted;
+        public event Action<IntegerMessage>? ComponentDeleted;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ComponentUpdated;
+        public event Action<IntegerMessage>? ComponentUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationGroupComponentCreated;
+        public event Action<IntegerMessage>? CalculationGroupComponentCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationGroupComponentDeleted;
+        public event Action<IntegerMessage>? CalculationGroupComponentDeleted;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationGroupComponentUpdated;
+        public event Action<IntegerMessage>? CalculationGroupComponentUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ComponentRelationsUpdated;
+        public event Action<IntegerMessage>? ComponentRelationsUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ComponentRelationAdded;
+        public event Action<IntegerMessage>? ComponentRelationAdded;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ComponentRelationDeleted;
+        public event Action<IntegerMessage>? ComponentRelationDeleted;
 
-        public event FenbenixCoreEvent<VoidMessage>? UserLoggedOn;
+        public event Action<VoidMessage>? UserLoggedOn;
 
-        public event FenbenixCoreEvent<VoidMessage>? UserLoggedOff;
+        public event Action<VoidMessage>? UserLoggedOff;
 
-        public event FenbenixCoreEvent<HierarchyMessage>? HierarchyUpdated;
+        public event Action<HierarchyMessage>? HierarchyUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? InventoryUpdated;
+        public event Action<IntegerMessage>? InventoryUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ComponentAttachmentCreated;
+        public event Action<IntegerMessage>? ComponentAttachmentCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ComponentAttachmentDeleted;
+        public event Action<IntegerMessage>? ComponentAttachmentDeleted;
 
-        public event FenbenixCoreEvent<IntegerMessage>? InventoryGroupCreate;
+        public event Action<IntegerMessage>? InventoryGroupCreate;
 
-        public event FenbenixCoreEvent<IntegerMessage>? InventoryGroupUpdate;
+        public event Action<IntegerMessage>? InventoryGroupUpdate;
 
-        public event FenbenixCoreEvent<IntegerMessage>? InventoryCreated;
+        public event Action<IntegerMessage>? InventoryCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? InventoryUpdate;
+        public event Action<IntegerMessage>? InventoryUpdate;
 
-        public event FenbenixCoreEvent<IntegerMessage>? InventoryPropertyCreated;
+        public event Action<IntegerMessage>? InventoryPropertyCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationGroupOrderUpdate;
+        public event Action<IntegerMessage>? CalculationGroupOrderUpdate;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationUpdatedInventory;
+        public event Action<IntegerMessage>? CalculationUpdatedInventory;
 
-        public event FenbenixCoreEvent<HierarchyMessage>? HierarchyCreated;
+        public event Action<HierarchyMessage>? HierarchyCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? OrganisationCreated;
+        public event Action<IntegerMessage>? OrganisationCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? OrganisationDeleted;
+        public event Action<IntegerMessage>? OrganisationDeleted;
 
-        public event FenbenixCoreEvent<IntegerMessage>? OrganisationUpdated;
+        public event Action<IntegerMessage>? OrganisationUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? OrganisationUserCreated;
+        public event Action<IntegerMessage>? OrganisationUserCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? OrganisationUserUpdated;
+        public event Action<IntegerMessage>? OrganisationUserUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? OrganisationUserDeleted;
+        public event Action<IntegerMessage>? OrganisationUserDeleted;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ProjectOrganisationCreated;
+        public event Action<IntegerMessage>? ProjectOrganisationCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ProjectOrganisationUpdated;
+        public event Action<IntegerMessage>? ProjectOrganisationUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ProjectOrganisationDeleted;
+        public event Action<IntegerMessage>? ProjectOrganisationDeleted;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CollectionCreated;
+        public event Action<IntegerMessage>? CollectionCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CollectionUpdated;
+        public event Action<IntegerMessage>? CollectionUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CollectionDeleted;
+        public event Action<IntegerMessage>? CollectionDeleted;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CollectionItemAdded;
+        public event Action<IntegerMessage>? CollectionItemAdded;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CollectionItemDeleted;
+        public event Action<IntegerMessage>? CollectionItemDeleted;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CollectionOrdinalsUpdated;
+        public event Action<IntegerMessage>? CollectionOrdinalsUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationCopied;
+        public event Action<IntegerMessage>? CalculationCopied;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationSync;
+        public event Action<IntegerMessage>? CalculationSync;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ComponentAttachmentOrderUpdated;
+        public event Action<IntegerMessage>? ComponentAttachmentOrderUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? ComponentAttachmentUpdated;
+        public event Action<IntegerMessage>? ComponentAttachmentUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationAttachmentUpdated;
+        public event Action<IntegerMessage>? CalculationAttachmentUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationAttachmenOrderUpdated;
+        public event Action<IntegerMessage>? CalculationAttachmenOrderUpdated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationAttachmentCreated;
+        public event Action<IntegerMessage>? CalculationAttachmentCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationAttachmentDeleted;
+        public event Action<IntegerMessage>? CalculationAttachmentDeleted;
 
-        public event FenbenixCoreEvent<IntegerMessage>? UserCreated;
+        public event Action<IntegerMessage>? UserCreated;
 
-        public event FenbenixCoreEvent<IntegerMessage>? UserDeleted;
+        public event Action<IntegerMessage>? UserDeleted;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationGroupComponentMoved;
+        public event Action<IntegerMessage>? CalculationGroupComponentMoved;
 
-        public event FenbenixCoreEvent<IntegerMessage>? CalculationPublished;
+        public event Action<IntegerMessage>? CalculationPublished;
 
         /// <summary>
         /// Maps the numeric type from the hub to its payload type, raises the matching typed event,
@@ -826,9 +826,9 @@ namespace JalleZa.Api
             Connecting
         }
 
-        public event FenbenixCoreEvent<IMessage>? AllEvents;
+        public event Action<IMessage>? AllEvents;
 
-        public event FenbenixCoreEvent<RawMessage>? AllFailedMessages;
+        public event Action<RawMessage>? AllFailedMessages;
 
         /// <summary>
         /// Blocks until the connection has been disposed, which stops it if it is running.

@@ -287,8 +287,6 @@ namespace JalleZa.Api
         [EnumMember(Value = @"ECINL")]
         ECINL = 26,
     }
-
-    public delegate void FenbenixCoreEvent<T>(T args);
 }
 
 public enum EventType
