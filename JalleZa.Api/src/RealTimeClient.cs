@@ -508,7 +508,7 @@ namespace JalleZa.Api
             throw new NotImplementedException($"No handler is implemented for event type with number {typeEnum}");
         }
 
-        public event EventHandler<ConnectionStatus>? ConntectionStatusUpdated;
+        public event EventHandler<ConnectionStatus>? ConnectionStatusUpdated;
 
         /// <summary>
         /// Only the flag is cleared. EnabledProjects keeps its contents and applies again as soon
@@ -772,7 +772,7 @@ namespace JalleZa.Api
         public void UpdateStatus(ConnectionStatus status)
         {
             Status = status;
-            ConntectionStatusUpdated?.Invoke(this, status);
+            ConnectionStatusUpdated?.Invoke(this, status);
         }
 
         public ConnectionStatus Status { set; get; }
@@ -858,10 +858,10 @@ namespace JalleZa.Api
             var myReceivedMessages = new List<IMessage>();
             var myFailedMessages = new List<RawMessage>();
 
-            void Ctr(IMessage args)
+            void CollectReceived(IMessage args)
             {
-                // When type is zero, every event is collected regardless of its type.
-                if (args.Event == type || type == 0)
+                // When type is Undefined, every event is collected regardless of its type.
+                if (args.Event == type || type == EventType.Undefined)
                 {
                     myReceivedMessages.Add(args);
                 }
@@ -869,15 +869,15 @@ namespace JalleZa.Api
 
             // A failed message of any type or project ends the wait with an exception, even when
             // it is unrelated to the awaited type.
-            void Cts(RawMessage args)
+            void CollectFailed(RawMessage args)
             {
                 myFailedMessages.Add(args);
             }
 
             try
             {
-                AllEvents += Ctr;
-                AllFailedMessages += Cts;
+                AllEvents += CollectReceived;
+                AllFailedMessages += CollectFailed;
                 // Polls every 5 ms. Because the loop condition uses a post-increment, it runs
                 // stepCount + 2 times. The default 500 gives 100 steps and 102 polls, so the wait
                 // lasts at least about 510 ms, and longer in practice because of timer
@@ -904,8 +904,8 @@ namespace JalleZa.Api
             }
             finally
             {
-                AllEvents -= Ctr;
-                AllFailedMessages -= Cts;
+                AllEvents -= CollectReceived;
+                AllFailedMessages -= CollectFailed;
             }
         }
     }
