@@ -28,8 +28,8 @@ namespace Melrotix.Carbonscape.Attributes
         /// </summary>
         public static GH_InstanceDescription GetParamDescription<T>(bool isParam = true)
         {
-            var attributes = (GhParam)GetCustomAttribute(typeof(T), typeof(GhParam));
-            if (attributes == null)
+            var attribute = (GhParam)GetCustomAttribute(typeof(T), typeof(GhParam));
+            if (attribute == null)
             {
                 throw new Exception($"Param of type {typeof(T)} has no attribute GhParam");
             }
@@ -38,9 +38,9 @@ namespace Melrotix.Carbonscape.Attributes
             {
                 Category = CarbonConfig.Category,
                 SubCategory = isParam ? CarbonConfig.ParamCategory : CarbonConfig.ConstructCategory,
-                Description = attributes?.Description,
-                Name = attributes?.Name,
-                NickName = attributes?.NickName,
+                Description = attribute?.Description,
+                Name = attribute?.Name,
+                NickName = attribute?.NickName,
             };
         }
     }

@@ -61,39 +61,39 @@ namespace Melrotix.Carbonscape.Goo
                 // Only "a/b/c/d" or "a/b" is accepted. With four parts only the first and last are
                 // read, as Min and Max. Text with any other count of parts falls through to the
                 // number case.
-                var range =  valueString.Split('/');
-                if (range.Length == 4)
+                var parts =  valueString.Split('/');
+                if (parts.Length == 4)
                 {
                     // A part that does not parse as a number leaves that bound at the default of a
                     // new RangeValue, and the cast still succeeds.
-                    var carbonValue = new RangeValue();
+                    var range = new RangeValue();
                     var ghNum = new GH_Number(0);
-                    if(GH_Convert.ToGHNumber(range[0], GH_Conversion.Both, ref ghNum))
-                        carbonValue.Min = ghNum.Value;
-                    if(GH_Convert.ToGHNumber(range[3], GH_Conversion.Both, ref ghNum))
-                        carbonValue.Max = ghNum.Value;
-                    Value = carbonValue;
+                    if(GH_Convert.ToGHNumber(parts[0], GH_Conversion.Both, ref ghNum))
+                        range.Min = ghNum.Value;
+                    if(GH_Convert.ToGHNumber(parts[3], GH_Conversion.Both, ref ghNum))
+                        range.Max = ghNum.Value;
+                    Value = range;
                     return true;
                 }
-                else if (range.Length == 2)
+                else if (parts.Length == 2)
                 {
-                    var carbonValue = new RangeValue();
+                    var range = new RangeValue();
                     var ghNum = new GH_Number(0);
-                    if(GH_Convert.ToGHNumber(range[0], GH_Conversion.Both, ref ghNum))
-                        carbonValue.Min = ghNum.Value;
-                    if(GH_Convert.ToGHNumber(range[1], GH_Conversion.Both, ref ghNum))
-                        carbonValue.Max = ghNum.Value;
-                    Value = carbonValue;
+                    if(GH_Convert.ToGHNumber(parts[0], GH_Conversion.Both, ref ghNum))
+                        range.Min = ghNum.Value;
+                    if(GH_Convert.ToGHNumber(parts[1], GH_Conversion.Both, ref ghNum))
+                        range.Max = ghNum.Value;
+                    Value = range;
                     return true;
                 }
             }
             
             // From: GH_Number
-            GH_Number valueValueGhNumber = null;
-            if (GH_Convert.ToGHNumber(source, GH_Conversion.Both, ref valueValueGhNumber))
+            GH_Number valueGhNumber = null;
+            if (GH_Convert.ToGHNumber(source, GH_Conversion.Both, ref valueGhNumber))
             {
                 // A single number becomes a zero-width range, for example 5 becomes 5..5.
-                Value = new RangeValue(valueValueGhNumber.Value, valueValueGhNumber.Value);
+                Value = new RangeValue(valueGhNumber.Value, valueGhNumber.Value);
                 return true;
             }
             return base.CastFrom(source);

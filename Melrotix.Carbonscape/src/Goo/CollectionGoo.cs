@@ -67,7 +67,7 @@ namespace Melrotix.Carbonscape.Goo
         public override string ToString()
         {
             // Items without a component are skipped both for the range and for the unit.
-            var v = Value.CollectionItems
+            var ranges = Value.CollectionItems
                 .Where(c => c.Component != null)
                 .Select(c => c.Component.ARangeValue)
                 .ToList();
@@ -80,8 +80,8 @@ namespace Melrotix.Carbonscape.Goo
 
             // The unit is taken from the first item that has a component, even if later items use
             // other units.
-            var carbonValue = JalleZa.Api.RangeValue.FromBounds(v);
-            return $"Collection: {Value.Name} {carbonValue} kgCO₂eq / {first.Component.ComponentUnit}";
+            var range = JalleZa.Api.RangeValue.FromBounds(ranges);
+            return $"Collection: {Value.Name} {range} kgCO₂eq / {first.Component.ComponentUnit}";
         }
     }
 }

@@ -8,12 +8,12 @@ namespace Melrotix.Carbonscape.Helper
         /// <summary>
         /// T must be an enum backed by int. Each option reads like "Name (2)".
         /// </summary>
-        internal static void AddEnumOptionsToParam<T>(Param_Integer cfParam)
+        internal static void AddEnumOptionsToParam<T>(Param_Integer param)
         {
             foreach (int value in Enum.GetValues(typeof(T)))
             {
                 string optionName = $"{Enum.GetName(typeof(T), value)} ({value})";
-                cfParam.AddNamedValue(optionName, value);
+                param.AddNamedValue(optionName, value);
             }
         }
     }

@@ -56,8 +56,8 @@ namespace Melrotix.Carbonscape.Param
             // ticked when its key equals SelectedOption.
             foreach (var kvp in Presets)
             {
-                var shearingLayerOption = Menu_AppendItem((ToolStrip)menu, kvp.Value, MenuOptionClicked, true, kvp.Key == SelectedOption);
-                shearingLayerOption.Tag = kvp.Key;
+                var item = Menu_AppendItem((ToolStrip)menu, kvp.Value, MenuOptionClicked, true, kvp.Key == SelectedOption);
+                item.Tag = kvp.Key;
             }
         }
 

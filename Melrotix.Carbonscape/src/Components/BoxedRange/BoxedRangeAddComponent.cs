@@ -75,14 +75,14 @@ namespace Melrotix.Carbonscape.Components.BoxedRange
             foreach (var param in Params.Input)
             {
                 string paramName = "";
-                if (counter >= LetterCounter.Length)
+                if (counter >= Alphabet.Length)
                 {
                     // The first letter comes from how many full alphabets have passed; index 26
                     // gives 26/26-1 = 0, which is "A".
-                    paramName += LetterCounter[counter / LetterCounter.Length - 1];
+                    paramName += Alphabet[counter / Alphabet.Length - 1];
                 }
 
-                paramName += LetterCounter[counter % LetterCounter.Length];
+                paramName += Alphabet[counter % Alphabet.Length];
                 // Names are fixed by position, so users cannot edit them.
                 param.MutableNickName = false;
                 param.Name = paramName;
@@ -91,6 +91,6 @@ namespace Melrotix.Carbonscape.Components.BoxedRange
             }
         }
 
-        private const string LetterCounter = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
+        private const string Alphabet = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
     }
 }

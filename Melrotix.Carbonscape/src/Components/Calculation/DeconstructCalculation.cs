@@ -41,23 +41,23 @@ namespace Melrotix.Carbonscape.Components.Calculation
 
         protected override void SolveInstance(IGH_DataAccess da)
         {
-            var element = DataAccessHelper.Fetch<JalleZa.Api.Calculation>(da, 0);
-            if (element == null)
+            var calculation = DataAccessHelper.Fetch<JalleZa.Api.Calculation>(da, 0);
+            if (calculation == null)
                 return;
             // Properties from all groups are flattened into one list, so the three lists below
             // line up index by index.
-            var props = element?.InventoryTemporary?.Groups
+            var props = calculation?.InventoryTemporary?.Groups
                 ?.SelectMany(g => g.Properties)
                 ?.ToList();
                 
-            da.SetData(0, element.Name);
-            da.SetData(1, element.Description);
-            da.SetData(2, element.ProjectId);
+            da.SetData(0, calculation.Name);
+            da.SetData(1, calculation.Description);
+            da.SetData(2, calculation.ProjectId);
             // When the inventory or its groups are missing, props is null and the three list
             // outputs get null.
-            da.SetDataList(4, props?.Select(g => g.FullKey)?.ToList());
-            da.SetDataList(5, props?.Select(g => g.Value)?.ToList());
-            da.SetDataList(6, props?.Select(g => g.CalculatedValue)?.ToList());
+            da.SetDataList(4, props?.Select(p => p.FullKey)?.ToList());
+            da.SetDataList(5, props?.Select(p => p.Value)?.ToList());
+            da.SetDataList(6, props?.Select(p => p.CalculatedValue)?.ToList());
         }
     }
 }

@@ -92,12 +92,12 @@ namespace Melrotix.Carbonscape.Components.Carbon
             }
             
             var floorheight = DataAccessHelper.Fetch<double>(DA,"Floorheight");
-            var ir = DataAccessHelper.Fetch<double>(DA, "Interior Wall Factor");
+            var interiorWallFactor = DataAccessHelper.Fetch<double>(DA, "Interior Wall Factor");
             
             var gridX = DataAccessHelper.Fetch<double>(DA, "Grid X");
             var gridY = DataAccessHelper.Fetch<double>(DA, "Grid Y");
             
-            var fr = DataAccessHelper.Fetch<double>(DA, "Foundation Factor");
+            var foundationFactor = DataAccessHelper.Fetch<double>(DA, "Foundation Factor");
             var coreRadius = DataAccessHelper.Fetch<double>(DA, "Core Radius");
 
 
@@ -108,12 +108,12 @@ namespace Melrotix.Carbonscape.Components.Carbon
             var gfa = CalculateGFA(volume, floorheight);
             var height = CalculateHeight(breps);
             var footprint = CalculateFootprint(breps);
-            var interiorWalls = CalculateInteriorWalls(gfa, ir);
+            var interiorWalls = CalculateInteriorWalls(gfa, interiorWallFactor);
             var skinArea = CalculateSkinArea(breps, out var roofArea, out var soffitArea, out var facadeArea);
             // The returned totals of structure and foundation are not used; only the out values
             // are output.
-            var structureColumn = CalculateStructure(footprint, height, floorheight, volume, gridX, gridY, out var structureColumnArea, out var structureBeamLength);
-            var foundationBeam = CalculateFoundation(footprint, height, gridX, gridY, fr, out var foundationColumnLength, out var foundationBeamLength);
+            var structure = CalculateStructure(footprint, height, floorheight, volume, gridX, gridY, out var structureColumnLength, out var structureBeamLength);
+            var foundation = CalculateFoundation(footprint, height, gridX, gridY, foundationFactor, out var foundationColumnLength, out var foundationBeamLength);
             var core = CalculateCore(footprint ,height, coreRadius);
             
             //set results
@@ -125,7 +125,7 @@ namespace Melrotix.Carbonscape.Components.Carbon
             DA.SetData("Facade", facadeArea);
             DA.SetData("Soffits", soffitArea);
             DA.SetData("Roof", roofArea);
-            DA.SetData("Structural Columns", structureColumnArea);
+            DA.SetData("Structural Columns", structureColumnLength);
             DA.SetData("Structural Beams", structureBeamLength);
             DA.SetData("Foundation Columns", foundationColumnLength);
             DA.SetData("Foundation Beams", foundationBeamLength);
@@ -249,9 +249,9 @@ namespace Melrotix.Carbonscape.Components.Carbon
         /// </summary>
         public double GridLength2D(double width, double length, double x, double y)
         {
-            var area = Math.Ceiling(width / x) * Math.Ceiling(length/ y);
-            var xi = Math.Ceiling(Math.Sqrt(area));
-            var yi = Math.Ceiling(area / xi);
+            var bays = Math.Ceiling(width / x) * Math.Ceiling(length/ y);
+            var xi = Math.Ceiling(Math.Sqrt(bays));
+            var yi = Math.Ceiling(bays / xi);
 
             return (xi + 1) * (yi + 1);
         }
@@ -260,11 +260,11 @@ namespace Melrotix.Carbonscape.Components.Carbon
         {
             // Bays are counted from footprint area and laid out as a near-square grid, ignoring
             // the real plan shape; 400 m2 on 8.1 m gives 7 bays, a 3 by 3 layout.
-            var area = Math.Ceiling(footprint / (x * y));
+            var bays = Math.Ceiling(footprint / (x * y));
             var floors = Math.Ceiling(height / floorheight);
 
-            var gridOneSide = Math.Ceiling(Math.Sqrt(area));
-            var gridOtherSide = Math.Ceiling(area / gridOneSide);
+            var gridOneSide = Math.Ceiling(Math.Sqrt(bays));
+            var gridOtherSide = Math.Ceiling(bays / gridOneSide);
             // Ratio of real volume to the bounding prism of footprint times height; it scales
             // lengths down for stepped or tapered masses.
             var modelFactor = volume / (footprint * height);
@@ -285,10 +285,10 @@ namespace Melrotix.Carbonscape.Components.Carbon
         
         public double CalculateFoundation(double footprint, double height, double x, double y, double ratio, out double columnLength, out double beamLength)
         {
-            var area = Math.Ceiling(footprint / (x * y));
+            var bays = Math.Ceiling(footprint / (x * y));
 
-            var gridOneSide = Math.Ceiling(Math.Sqrt(area));
-            var gridOtherSide = Math.Ceiling(area / gridOneSide);
+            var gridOneSide = Math.Ceiling(Math.Sqrt(bays));
+            var gridOtherSide = Math.Ceiling(bays / gridOneSide);
             
             var columnCount = (gridOneSide + 1) * (gridOtherSide + 1);
 

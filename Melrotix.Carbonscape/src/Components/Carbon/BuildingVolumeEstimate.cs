@@ -306,7 +306,7 @@ namespace Melrotix.Carbonscape.Components.Carbon
 			{
 				// A pair is never ZMinus here, because GetPairs returns the positive side. A
 				// single-sided ZMinus plane is still possible, and it becomes footprint.
-				var extrusionFloor = pair.Direction == Direction.ZMinus || pair.Direction == Direction.ZPlus;
+				var horizontal = pair.Direction == Direction.ZMinus || pair.Direction == Direction.ZPlus;
 				if (pair.Opposite == null)
 				{
 					if (pair.Direction == Direction.ZPlus)
@@ -328,21 +328,21 @@ namespace Melrotix.Carbonscape.Components.Carbon
 
 					// For side-facing pairs, the overlap of both outlines is wall shared between
 					// volumes. Union minus overlap leaves the facade parts that face outside.
-					if (!extrusionFloor)
+					if (!horizontal)
 					{
 						try
 						{
-							var intersectionsPlanar = Curve.JoinCurves(pair.Surfaces.Select(s => s.Face).ToList().SelectMany(b => b.DuplicateEdgeCurves())).ToList();
-							var intersectPlanar = StudioAvw.Geometry.Polyline3D.ConvertCurvesToPolyline(Curve.JoinCurves(pair.Opposite.Surfaces.Select(s => s.Face).ToList().SelectMany(b => b.DuplicateEdgeCurves()))).ToList();
-							var intersectionPlanar = StudioAvw.Geometry.Polyline3D.ConvertCurvesToPolyline(intersectionsPlanar).ToList();
+							var pairCurves = Curve.JoinCurves(pair.Surfaces.Select(s => s.Face).ToList().SelectMany(b => b.DuplicateEdgeCurves())).ToList();
+							var oppositeOutlines = StudioAvw.Geometry.Polyline3D.ConvertCurvesToPolyline(Curve.JoinCurves(pair.Opposite.Surfaces.Select(s => s.Face).ToList().SelectMany(b => b.DuplicateEdgeCurves()))).ToList();
+							var pairOutlines = StudioAvw.Geometry.Polyline3D.ConvertCurvesToPolyline(pairCurves).ToList();
 
-							var intersection = StudioAvw.Geometry.Polyline3D.Boolean(ClipType.ctIntersection, intersectPlanar, intersectionPlanar, pair.Plane, 0.001, true);
-							var union = StudioAvw.Geometry.Polyline3D.Boolean(ClipType.ctUnion, intersectPlanar, intersectionPlanar, pair.Plane, 0.001, true);
-							var intersectionDifference = StudioAvw.Geometry.Polyline3D.Boolean(ClipType.ctDifference, union, intersection, pair.Plane, 0.001, true);
-							var internalSurface = Rhino.Geometry.Brep.CreatePlanarBreps(intersection.Select(p => p.ToPolylineCurve()), tolerance);
+							var overlap = StudioAvw.Geometry.Polyline3D.Boolean(ClipType.ctIntersection, oppositeOutlines, pairOutlines, pair.Plane, 0.001, true);
+							var union = StudioAvw.Geometry.Polyline3D.Boolean(ClipType.ctUnion, oppositeOutlines, pairOutlines, pair.Plane, 0.001, true);
+							var exteriorOutlines = StudioAvw.Geometry.Polyline3D.Boolean(ClipType.ctDifference, union, overlap, pair.Plane, 0.001, true);
+							var internalSurface = Rhino.Geometry.Brep.CreatePlanarBreps(overlap.Select(p => p.ToPolylineCurve()), tolerance);
 							if (internalSurface != null)
 								internalSurfaces.AddRange(internalSurface);
-							var facade = Rhino.Geometry.Brep.CreatePlanarBreps(intersectionDifference.Select(p => p.ToPolylineCurve()), tolerance);
+							var facade = Rhino.Geometry.Brep.CreatePlanarBreps(exteriorOutlines.Select(p => p.ToPolylineCurve()), tolerance);
 							if (facade != null)
 								facades.AddRange(facade);
 						}
@@ -355,19 +355,19 @@ namespace Melrotix.Carbonscape.Components.Carbon
 					{
 						try
 						{
-							var intersections = Curve.JoinCurves(pair.Surfaces.Select(s => s.Face).ToList().SelectMany(b => b.DuplicateEdgeCurves())).ToList();
-							var intersect = StudioAvw.Geometry.Polyline3D.ConvertCurvesToPolyline(Curve.JoinCurves(pair.Opposite.Surfaces.Select(s => s.Face).ToList().SelectMany(b => b.DuplicateEdgeCurves()))).ToList();
-							var intersection = StudioAvw.Geometry.Polyline3D.ConvertCurvesToPolyline(intersections).ToList();
+							var pairCurves = Curve.JoinCurves(pair.Surfaces.Select(s => s.Face).ToList().SelectMany(b => b.DuplicateEdgeCurves())).ToList();
+							var downOutlines = StudioAvw.Geometry.Polyline3D.ConvertCurvesToPolyline(Curve.JoinCurves(pair.Opposite.Surfaces.Select(s => s.Face).ToList().SelectMany(b => b.DuplicateEdgeCurves()))).ToList();
+							var upOutlines = StudioAvw.Geometry.Polyline3D.ConvertCurvesToPolyline(pairCurves).ToList();
 
 							// The overlap of the up-facing and down-facing outlines is a floor
 							// shared by stacked volumes.
-							var floorSurface = StudioAvw.Geometry.Polyline3D.Boolean(ClipType.ctIntersection, intersect, intersection, pair.Plane, 0.001, true);
+							var floorSurface = StudioAvw.Geometry.Polyline3D.Boolean(ClipType.ctIntersection, downOutlines, upOutlines, pair.Plane, 0.001, true);
 							// The down-facing side minus the shared floor is exposed underside,
 							// which is a soffit.
-							var soffitSurface = StudioAvw.Geometry.Polyline3D.Boolean(ClipType.ctDifference, intersect, floorSurface, pair.Plane, 0.001, true);
+							var soffitSurface = StudioAvw.Geometry.Polyline3D.Boolean(ClipType.ctDifference, downOutlines, floorSurface, pair.Plane, 0.001, true);
 							// The up-facing side minus the shared floor is exposed top, which is
 							// roof.
-							var roofSurface = StudioAvw.Geometry.Polyline3D.Boolean(ClipType.ctDifference, intersection, floorSurface, pair.Plane, 0.001, true);
+							var roofSurface = StudioAvw.Geometry.Polyline3D.Boolean(ClipType.ctDifference, upOutlines, floorSurface, pair.Plane, 0.001, true);
 							var floor = Rhino.Geometry.Brep.CreatePlanarBreps(floorSurface.Select(p => p.ToPolylineCurve()), tolerance);
 							if (floor != null)
 								floors.AddRange(floor);
@@ -529,8 +529,8 @@ namespace Melrotix.Carbonscape.Components.Carbon
 			// when the volume is smaller than footprint × height, and scales columns and beams
 			// down to match.
 			var columnFactor = volume / (footprint * height);
-			var columCount = (dim1 + 1) * (dim2 + 1);
-			columnLength = columCount * floorheight * floors * columnFactor;
+			var columnCount = (dim1 + 1) * (dim2 + 1);
+			columnLength = columnCount * floorheight * floors * columnFactor;
 
 			var dim1BeamLength = dim1 * (dim2 + 1);
 			var dim2BeamLength = dim2 * (dim1 + 1);
@@ -549,8 +549,8 @@ namespace Melrotix.Carbonscape.Components.Carbon
 			var dim1 = Math.Ceiling(Math.Sqrt(cols));
 			var dim2 = Math.Ceiling(cols / dim1);
 
-			var columCount = (dim1 + 1) * (dim2 + 1);
-			columnLength = columCount * height * ratio;
+			var columnCount = (dim1 + 1) * (dim2 + 1);
+			columnLength = columnCount * height * ratio;
 
 			var dim1BeamLength = dim1 * (dim2 + 1);
 			var dim2BeamLength = dim2 * (dim1 + 1);

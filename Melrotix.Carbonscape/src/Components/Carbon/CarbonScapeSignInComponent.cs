@@ -104,19 +104,19 @@ namespace Melrotix.Carbonscape.Components.Carbon
 
             // Blocks the solve until the server returns its OAuth client settings; authority,
             // client id and audience all come from this reply.
-            var resultaat = AuthConfig.Config.GetApiClient()
+            var response = AuthConfig.Config.GetApiClient()
                 .User_GetOAuthClientAsync().Result;
-            var audience = resultaat.Result.Audience;
+            var audience = response.Result.Audience;
 
             var optionJalleZa =
                 new Auth0ClientOptions
                 {
-                    Domain = resultaat.Result.Authority
+                    Domain = response.Result.Authority
                         .Replace("https://", "")
                         .Replace("http://", "")
                         .Replace("/", ""),
 
-                    ClientId = resultaat.Result.ClientId,
+                    ClientId = response.Result.ClientId,
                     Scope = "openid profile email offline_access",
                     Browser = new WebViewBrowserChromium(title: "Authenticating...", width: 1024, height: 768)
                 };
@@ -154,22 +154,22 @@ namespace Melrotix.Carbonscape.Components.Carbon
                         audience = audience
                     }, ct);
 
-                    var resultook = await AuthConfig.Config.Client.LoginAsync(extraParameters: new
+                    var loginResult = await AuthConfig.Config.Client.LoginAsync(extraParameters: new
                     {
                         audience = audience
                     }, cancellationToken: ct);
 
-                    AuthConfig.Config.TokenResult = resultook;
-                    if (!resultook.IsError)
+                    AuthConfig.Config.TokenResult = loginResult;
+                    if (!loginResult.IsError)
                     {
-                        this.Message = resultook.User.Identity.Name ?? "";
+                        this.Message = loginResult.User.Identity.Name ?? "";
                     }
                     else
                     {
-                        this.Message = resultook.Error;
+                        this.Message = loginResult.Error;
                     }
 
-                    if (resultook.IsError)
+                    if (loginResult.IsError)
                     {
                         // Re-solving this component after an error shows the error message without
                         // refreshing the other components.

@@ -73,10 +73,10 @@ namespace Melrotix.Carbonscape.Components.Carbon
             
             // The counter starts at 1 to match Skip(1), so each fetched value lines up with the
             // parameter whose nickname becomes its key.
-            var offest = 1;
+            var index = 1;
             foreach (var param in Params.Input.Skip(1))
             {
-                var value = DataAccessHelper.Fetch<string>(DA, offest++);
+                var value = DataAccessHelper.Fetch<string>(DA, index++);
                 // Unset inputs are skipped, so only supplied properties are sent and existing
                 // values for the others are left as they are.
                 if (value == null) continue;

@@ -82,7 +82,7 @@ namespace Melrotix.Carbonscape.Components.CarbonQuantity
             double multi = DataAccessHelper.Fetch<double>(da, "Multiplier", 3);
             string? shearingLayer = DataAccessHelper.Fetch<string>(da, 4);
 
-            Model.CarbonQuantity carbonComponent = new Model.CarbonQuantity
+            Model.CarbonQuantity quantity = new Model.CarbonQuantity
             {
                 Component = comp,
                 Geometry = geometry
@@ -97,39 +97,39 @@ namespace Melrotix.Carbonscape.Components.CarbonQuantity
                     switch (comp.ComponentUnit)
                     {
                         case "m":
-                            carbonComponent.Quantity = Length(geometry);
+                            quantity.Quantity = Length(geometry);
                             break;
                         case "m2":
-                            carbonComponent.Quantity = Area(geometry);
+                            quantity.Quantity = Area(geometry);
                             break;
                         case "m3":
-                            carbonComponent.Quantity = Volume(geometry);
+                            quantity.Quantity = Volume(geometry);
                             break;
                         default:
-                            carbonComponent.Quantity = 1;
+                            quantity.Quantity = 1;
                             AddRuntimeMessage(GH_RuntimeMessageLevel.Warning, "Could not auto detect unit for component");
                             break;
                     }
                 }
                     break;
                 case 1:
-                    carbonComponent.Quantity = Length(geometry);
+                    quantity.Quantity = Length(geometry);
                     break;
                 case 2:
-                    carbonComponent.Quantity = Area(geometry);
+                    quantity.Quantity = Area(geometry);
                     break;
                 case 3:
-                    carbonComponent.Quantity = Volume(geometry);
+                    quantity.Quantity = Volume(geometry);
                     break;
                 case 4:
                     // Manual mode: the multiplier below makes the quantity M.
-                    carbonComponent.Quantity = 1;
+                    quantity.Quantity = 1;
                     break;
             }
             // Applied after every branch, so a multiplier of 2 on 5 m of curves yields 10.
-            carbonComponent.Quantity *= multi;
-            carbonComponent.ShearingLayer = shearingLayer;
-            da.SetData(0, carbonComponent);
+            quantity.Quantity *= multi;
+            quantity.ShearingLayer = shearingLayer;
+            da.SetData(0, quantity);
         }
 
         /// <summary>

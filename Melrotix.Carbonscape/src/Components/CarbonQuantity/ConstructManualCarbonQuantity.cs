@@ -68,21 +68,21 @@ namespace Melrotix.Carbonscape.Components.CarbonQuantity {
             if (component == null) return;
             var quantityExpression = DataAccessHelper.Fetch<string>(da, "Quantity", "Quantity");
             var shearingLayer = DataAccessHelper.Fetch<string>(da, 2);
-            var value = new Model.CarbonQuantity { Component = component, Expression = quantityExpression };
+            var quantity = new Model.CarbonQuantity { Component = component, Expression = quantityExpression };
 
             // Parsed with the invariant culture so "2.5" reads the same on every system locale.
             // NumberStyles.Any also accepts thousands separators, so "1,000" gives 1000. Text that
             // is not a plain number, such as "2*3", sets Quantity to 0 while Expression keeps the
             // text.
-            if (double.TryParse(value.Expression, NumberStyles.Any, CultureInfo.InvariantCulture, out double result)) {
-                value.Quantity = result;
+            if (double.TryParse(quantity.Expression, NumberStyles.Any, CultureInfo.InvariantCulture, out double result)) {
+                quantity.Quantity = result;
             } else {
-                value.Quantity = 0;
+                quantity.Quantity = 0;
             }
 
-            value.ShearingLayer = shearingLayer;
+            quantity.ShearingLayer = shearingLayer;
 
-            da.SetData(0, value);
+            da.SetData(0, quantity);
         }
     }
 }

@@ -54,18 +54,18 @@ namespace Melrotix.Carbonscape.Components.CarbonQuantity {
                 grouping = carbonQuantities.GroupBy(q => q.ShearingLayer);
             }
             var values = new List<Model.CarbonValue>();
-            var strings = new List<string>();
+            var layers = new List<string>();
             // Labels and summed values are appended together, so both output lists line up by
             // index.
             foreach (var group in grouping) {
-                var values_ = group.Select(g => g.CarbonValue).ToList();
+                var groupValues = group.Select(g => g.CarbonValue).ToList();
                 var value = new Model.CarbonValue();
-                value.SetFromRangeSum(values_);
+                value.SetFromRangeSum(groupValues);
                 values.Add(value);
-                strings.Add(group.Key);
+                layers.Add(group.Key);
             }
 
-            da.SetDataList(0, strings);
+            da.SetDataList(0, layers);
             da.SetDataList(1, values);
         }
         /// <summary>

@@ -47,23 +47,22 @@ namespace Melrotix.Carbonscape.Components.CarbonValue {
             var carbonValue = DataAccessHelper.Fetch<Model.CarbonValue>(da, 0);
             var divider = DataAccessHelper.Fetch<double>(da, 1);
 
-            // Variables are offset from module letters: bMin holds A, cMin B, dMin C, dMinX D.
             // Example: an A range of 1000–1500 with D = 500 gives the interval 2–3.
-            var bMin = carbonValue.ARangeValue / divider;
-            var cMin = carbonValue.BRangeValue / divider;
-            var dMin = carbonValue.CRangeValue / divider;
-            var dMinX = carbonValue.DRangeValue / divider;
-            var wMin = carbonValue.WeightRangeValue / divider;
-            var bioMin = carbonValue.Co2SequesteredRangeValue / divider;
+            var a = carbonValue.ARangeValue / divider;
+            var b = carbonValue.BRangeValue / divider;
+            var c = carbonValue.CRangeValue / divider;
+            var d = carbonValue.DRangeValue / divider;
+            var weight = carbonValue.WeightRangeValue / divider;
+            var bio = carbonValue.Co2SequesteredRangeValue / divider;
 
             // Outputs are set by name, so these strings must match the names in
             // RegisterOutputParams.
-            da.SetData("A", new Interval(bMin.Min, bMin.Max));
-            da.SetData("B", new Interval(cMin.Min, cMin.Max));
-            da.SetData("C", new Interval(dMin.Min, dMin.Max));
-            da.SetData("D", new Interval(dMinX.Min, dMinX.Max));
-            da.SetData("W", new Interval(wMin.Min, wMin.Max));
-            da.SetData("Bio", new Interval(bioMin.Min, bioMin.Max));
+            da.SetData("A", new Interval(a.Min, a.Max));
+            da.SetData("B", new Interval(b.Min, b.Max));
+            da.SetData("C", new Interval(c.Min, c.Max));
+            da.SetData("D", new Interval(d.Min, d.Max));
+            da.SetData("W", new Interval(weight.Min, weight.Max));
+            da.SetData("Bio", new Interval(bio.Min, bio.Max));
         }
     }
 }
