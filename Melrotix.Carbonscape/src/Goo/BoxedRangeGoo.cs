@@ -121,14 +121,12 @@ namespace Melrotix.Carbonscape.Goo
                 // To: Interval
                 if(typeof(TQ).IsAssignableFrom(typeof(GH_Interval)))
                 {
-                    var ghInterval = new GH_Interval(new Interval(Value.Min, Value.Max));
-                    target = (TQ) (object) ghInterval;
+                    target = (TQ) (object) new GH_Interval(new Interval(Value.Min, Value.Max));
                     return true;
                 }
                 if(typeof(TQ).IsAssignableFrom(typeof(Interval)))
                 {
-                    var rhinoInterval = new Interval(Value.Min, Value.Max);
-                    target = (TQ) (object) rhinoInterval;
+                    target = (TQ) (object) new Interval(Value.Min, Value.Max);
                     return true;
                 }
                 if (typeof(TQ).IsAssignableFrom(typeof(string)))

@@ -18,7 +18,7 @@ namespace Melrotix.Carbonscape.Goo
             // reference.
             return new CarbonValueGoo()
             {
-                Value = new CarbonValue((IRangeComputable) oldValue)
+                Value = new CarbonValue(oldValue)
             };
         }
 

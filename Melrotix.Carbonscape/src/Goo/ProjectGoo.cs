@@ -23,32 +23,27 @@ namespace Melrotix.Carbonscape.Goo
             // Object-typed targets match this first branch and receive the boxed int Id.
             if (typeof(TQ).IsAssignableFrom(typeof(int)))
             {
-                var t = (object)Value.Id;
-                target = (TQ)t;
+                target = (TQ)(object)Value.Id;
                 return true;
             }
             if (typeof(TQ).IsAssignableFrom(typeof(double)))
             {
-                var t = (object)(double)Value.Id;
-                target = (TQ)t;
+                target = (TQ)(object)(double)Value.Id;
                 return true;
             }
             if (typeof(TQ).IsAssignableFrom(typeof(GH_Integer)))
             {
-                var t = (object)new GH_Integer(Value.Id);
-                target = (TQ)t;
+                target = (TQ)(object)new GH_Integer(Value.Id);
                 return true;
             }
             if (typeof(TQ).IsAssignableFrom(typeof(GH_Number)))
             {
-                var t = (object)new GH_Number(Value.Id);
-                target = (TQ)t;
+                target = (TQ)(object)new GH_Number(Value.Id);
                 return true;
             }
             if (typeof(TQ).IsAssignableFrom(typeof(string)))
             {
-                var t = (object)ToString();
-                target = (TQ)t;
+                target = (TQ)(object)ToString();
                 return true;
             }
 

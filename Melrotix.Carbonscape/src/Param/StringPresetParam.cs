@@ -51,12 +51,12 @@ namespace Melrotix.Carbonscape.Param
         public override void AppendAdditionalMenuItems(ToolStripDropDown menu)
         {
             base.AppendAdditionalMenuItems(menu);
-            Menu_AppendSeparator((ToolStrip)menu);
+            Menu_AppendSeparator(menu);
             // The key is kept in the item's Tag so the click handler can read it back. An item is
             // ticked when its key equals SelectedOption.
             foreach (var kvp in Presets)
             {
-                var item = Menu_AppendItem((ToolStrip)menu, kvp.Value, MenuOptionClicked, true, kvp.Key == SelectedOption);
+                var item = Menu_AppendItem(menu, kvp.Value, MenuOptionClicked, true, kvp.Key == SelectedOption);
                 item.Tag = kvp.Key;
             }
         }

@@ -32,9 +32,7 @@ namespace Melrotix.Carbonscape.Components.BoxedRange{
 			for(int i=0; i<Params.Input.Count; i++){
 				RangeValue value = DataAccessHelper.Fetch<RangeValue>(da, i);
 
-				// The object cast makes this a reference check, bypassing any equality operator
-				// the range type defines.
-				if((object)result == null){
+				if(result == null){
 					// The first input seeds the product, so no identity range is needed.
 					result = value;
 					continue;

@@ -264,7 +264,7 @@ namespace Melrotix.Carbonscape.Components.Carbon
 			// When no tolerance is supplied, the active document's absolute tolerance is used, or
 			// 0.01 without a document. It only affects building planar breps. The boolean
 			// operations below use 0.001.
-			var tolerance = da.Fetch<double>("Tolerance", RhinoDoc.ActiveDoc?.ModelAbsoluteTolerance ?? 0.01);
+			var tolerance = da.Fetch<double>("Tolerance", DocHelper.GetModelTolerance());
 			var breps = da.FetchList<Brep>("Volumes");
 			// An unset orientation compares equal to default(Plane) and falls back to world XY.
 			if (planeOrientation == default(Plane))

@@ -118,8 +118,7 @@ namespace Melrotix.Carbonscape.Components.Online
             var response = await client.GetAsync(url);
             response.EnsureSuccessStatusCode();
 
-            var json = await response.Content.ReadAsStringAsync();
-            return json;
+            return await response.Content.ReadAsStringAsync();
         }
     }
 }

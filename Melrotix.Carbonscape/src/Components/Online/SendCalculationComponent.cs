@@ -128,8 +128,6 @@ namespace Melrotix.Carbonscape.Components.Online
                     })),
                 };
                 
-                var json = request.ToJson();
-                
                 if(name != null) request.Name = name;
                 
                 // Blocking on Result wraps failures in an AggregateException, which the first
